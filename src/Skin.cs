@@ -45,9 +45,20 @@ namespace Railee
 			}
 		}
 		
+		/// <summary>
+		/// Read once through Storage; with nothing stored, a skin that costs nothing counts as bought.
+		/// </summary>
 		public bool bought
 		{
-			get { return true; }
+			get
+			{
+				if (!_boughtSet)
+				{
+					_bought = Storage.GetBool(boughtKey, price == 0);
+					_boughtSet = true;
+				}
+				return _bought;
+			}
 			set
 			{
 				_bought = value;

@@ -346,10 +346,8 @@ namespace Railee
 						shop.Show();
 					};
 					alertBox.OnYes = () => {
-						shop.OnBuy(finalInapp.id);
-						// The handler is set after OnBuy is called, so it only catches purchase
-						// events raised after this line runs.
 						shop.OnPurchasedEvent = UpdateBuyOfCurrCharacter;
+						shop.OnBuy(finalInapp.id);
 					};
 					// Format arguments: coins missing, pack size and price with a dollar prefix.
 					alertBox.SetText(string.Format(localization.GetValue("SH_Insufficient_Funds"), Mathf.Abs(remainingCoins), finalInapp.count, "$" + finalInapp.price));

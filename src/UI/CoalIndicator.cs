@@ -19,6 +19,7 @@ namespace Railee.UI
 			if (oldCoal != numCoal)
 			{
 				coinText.text = numCoal.ToString();
+				oldCoal = numCoal;
 			}
 		}
 	}

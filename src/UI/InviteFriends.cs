@@ -10,8 +10,8 @@ namespace Railee.UI
 		private const string lastInvitationTimestampKey = "IF_LastInvite";
 
 		/// <summary>
-		/// With no saved value, returns now plus 3 days. Values are stored as DateTime.ToBinary
-		/// strings.
+		/// With no saved value, returns now minus 3 days, long enough ago for the prompt to show.
+		/// Values are stored as DateTime.ToBinary strings.
 		/// </summary>
 		private static DateTime lastInvitationTimestamp
 		{
@@ -19,7 +19,7 @@ namespace Railee.UI
 			{
 				if (!PlayerPrefs.HasKey(lastInvitationTimestampKey))
 				{
-					return DateTime.Now.AddDays(3);
+					return DateTime.Now.AddDays(-3);
 				}
 
 				var s = System.Convert.ToInt64(PlayerPrefs.GetString(lastInvitationTimestampKey));
@@ -46,13 +46,12 @@ namespace Railee.UI
 		}
 
 		/// <summary>
-		/// Uses the difference between the stored time and the current time; the prompt opens only
-		/// when it is at least 2 days.
+		/// The prompt opens only when the last invitation is at least 2 days old.
 		/// </summary>
 		public static void Invite()
 		{
 			var currDate = DateTime.Now;
-			var lastInvDateDiff = lastInvitationTimestamp - currDate;
+			var lastInvDateDiff = currDate - lastInvitationTimestamp;
 
 			if (lastInvDateDiff.TotalDays < 2)
 			{
@@ -61,7 +60,8 @@ namespace Railee.UI
 			
 			var sharedText = string.Format(localization.GetValue("Inv_Invite_Friends_Share_Text"), Config.platformDependentStoreLink);
 
-			// Only OnYes is set, so an OnNo left from another caller still fires on "No".
+			// OnNo is cleared, so an OnNo left from another caller doesn't fire on "No".
+			alertBox.OnNo = null;
 			alertBox.OnYes = () => {
 				Sharer.Share(sharedText);
 			};

@@ -1,0 +1,12 @@
+namespace Railee
+{
+	using UnityEngine;
+
+	public class EyeLidAnimation : MonoBehaviour
+	{
+		public void Play()
+		{
+			GetComponent<Animation>().Play();
+		}
+	}
+}

@@ -1,0 +1,8 @@
+namespace Railee.HUD
+{
+	using RalveNia;
+
+	public class HUDController : MonoSingleton<HUDController>
+	{
+	}
+}

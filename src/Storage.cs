@@ -1,0 +1,20 @@
+namespace Railee
+{
+	using UnityEngine;
+
+	/// <summary>
+	/// Booleans kept in PlayerPrefs as 1 and 0.
+	/// </summary>
+	public static class Storage
+	{
+		public static void SetBool(string key, bool value)
+		{
+			PlayerPrefs.SetInt(key, value ? 1 : 0);
+		}
+
+		public static bool GetBool(string key, bool defaultValue)
+		{
+			return PlayerPrefs.GetInt(key, defaultValue ? 1 : 0) == 1;
+		}
+	}
+}
