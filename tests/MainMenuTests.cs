@@ -11,7 +11,7 @@ public class MainMenuTests : GameTest
 	public void MainMenuLoadsEachWindowOnceHiddenAndShowsTheSavedSkin()
 	{
 		SkinChooser.usedSkin = 1;
-		Application.LoadLevel("MainMenu");
+		Application.LoadLevelAdditive("MainMenu");
 
 		Assert.Equal(GameController.State.MainMenu, state);
 		foreach (var window in new Component[] { AlertBox.Instance, Rating.Instance, Shop.Instance, SaveMeAlertBox.Instance, GamePaused.Instance, GameOver.Instance })
