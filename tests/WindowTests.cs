@@ -2,7 +2,6 @@ using System;
 using System.Text.RegularExpressions;
 using Railee;
 using Railee.UI;
-using RalveNia;
 using UnityEngine;
 using Xunit;
 
