@@ -93,7 +93,7 @@ namespace Railee.UI
 
 				replayCount++;
 				analytics.LogEvent("Replay", "Game", "Replay", replayCount);
-				analytics.LogEvent("Character", "Game", ((Railee.Skin.Name)SkinChooser.usedSkin).ToString(), 1);
+				analytics.LogEvent("Character", "Game", SkinChooser.usedSkinName, 1);
 
 				if (grid != null)
 				{
